@@ -157,6 +157,7 @@ namespace LapCounter
                 // The stored gear is zero-based. Adding 1 gives the shown gear, and
                 // ColData[Gear-1] picks that gear's colour.
                 Gear = Readheap[0] + 1;
+                p.Dispose();
             }
             //フリー走行状態になったら計測を初期化して開始
             if (flag6 == 255 && !FreePlactice)
@@ -322,18 +323,21 @@ namespace LapCounter
             //画面上のタイム表示部分
             tSector = Convert.ToChar(ReadText[12]).ToString() + Convert.ToChar(ReadText[13]) + Convert.ToChar(ReadText[14]) + Convert.ToChar(ReadText[15]) + Convert.ToChar(ReadText[16]) + Convert.ToChar(ReadText[17]);
             //周回が変わった時の処理
-            if (tLapCount != sLapCount || tSector != sLapTime && int.Parse(tLapCount) < 2)
+            if (tLapCount != sLapCount || tSector != sLapTime && int.TryParse(tLapCount, out int nLap) && nLap < 2)
             {
                 //毎周のタイム取得と初期化
                 sLapTime = tSector;
-                // Both elapsed times are captured before the stopwatches restart, so the lap just
-                // completed is measured up to this tick.
+                // The lap time is captured before its stopwatch restarts, so the lap just completed
+                // is measured up to this tick. The total stopwatch restarts only when counting starts.
                 TimeSpan txtTime = swTime.Elapsed;
                 string stxtTime = txtTime.ToString();
                 TimeSpan totalTime01 = swTotal.Elapsed;
                 string stotalTime01 = totalTime01.ToString();
                 swTime.Reset();
-                swTotal.Reset();
+                if (sLapCount == "disable")
+                {
+                    swTotal.Reset();
+                }
                 swTime.Start();
                 swTotal.Start();
                 //フォント
@@ -414,12 +418,12 @@ namespace LapCounter
                 if (double.Parse(tSector) < double.Parse(sBestLap))
                 {
                     sBestLap = tSector;
-                    if (int.Parse(tLapCount) > 1)
+                    if (int.TryParse(tLapCount, out nLap) && nLap > 1)
                     {
                         best = true;	//ベストラップ切り替えでTrue
                     }
                     //ベストラップ時にRECORDと表示できるようにしたもの
-                    if (tAroundCount == "      " && int.Parse(tLapCount) > 1)
+                    if (tAroundCount == "      " && int.TryParse(tLapCount, out nLap) && nLap > 1)
                     {
                         tAroundCount = "RECORD";
                     }

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Threading;
@@ -100,6 +101,22 @@ namespace LapCounter.Tests
             Assert.Equal(new[] { "L:3", lap3, lap2 }, info.Take(3));
             Assert.Matches(@"^00:00:00\.\d\d$", info[3]);
             Assert.Equal(new[] { "SPIN", "P4 L3 " + lap3, "P4 L2 " + lap2, "P5 L1 " + lap1 }, info.Skip(4).Take(4));
+            //Meterのストップウォッチは周回ごとに戻らず、スタートからの合計を示す
+            Tick();
+            Assert.True(TimeSpan.Parse(Program.mMeter.richTextBox1.Text.Trim().Split(' ').Last()) >= TimeSpan.FromMilliseconds(600));
+        }
+
+        //周回数の欄が空白のままタイムが変わっても落ちず、周回として数えない
+        [Fact]
+        public void BlankLapFieldIsNotALapNumber()
+        {
+            StartGrid();
+            Feed("0 367 20 20");
+            Tick();
+            Feed("0 36C \"  5.00\"");
+            Tick();
+            Assert.Equal(new[] { "  ", "      ", "8" }, Cells(0));
+            Assert.Equal(1, Grid.Rows.Count);
         }
 
         [Fact]
