@@ -334,10 +334,6 @@ namespace LapCounter
                 TimeSpan totalTime01 = swTotal.Elapsed;
                 string stotalTime01 = totalTime01.ToString();
                 swTime.Reset();
-                if (sLapCount == "disable")
-                {
-                    swTotal.Reset();
-                }
                 swTime.Start();
                 swTotal.Start();
                 //フォント
@@ -347,6 +343,7 @@ namespace LapCounter
                 //計測開始時
                 if (sLapCount == "disable")
                 {
+                    swTotal.Restart();
                     richTextBox1.Clear();
                     richTextBox1.AppendText(tPosiCount + " / Lap:- / Pos:-\r\n");
                     richTextBox1.SelectionFont = txtFont;
