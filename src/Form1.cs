@@ -111,8 +111,7 @@ namespace LapCounter
             foreach (System.Diagnostics.Process p in process)
             {
                 // プロセスのハンドル
-                System.IntPtr handle = p.Handle;
-                int hwnd = handle.ToInt32();
+                int hwnd = p.Handle.ToInt32();
 
                 // Readheap is reused for every read. Only the bytes requested by each call are
                 // meaningful.
@@ -235,8 +234,7 @@ namespace LapCounter
                 sTimerCounter = flag5;
                 
             }
-            TimeSpan totalTime = swTotal.Elapsed;
-            string tTotalTime = totalTime.ToString();
+            string tTotalTime = swTotal.Elapsed.ToString();
             // TimeSpan.ToString omits the fraction when it is exactly zero, for example "00:00:00"
             // with 8 characters. The placeholder keeps the Substring(0, 11) below in range.
             if (tTotalTime.Length < 11)
@@ -329,10 +327,7 @@ namespace LapCounter
                 sLapTime = tSector;
                 // The lap time is captured before its stopwatch restarts, so the lap just completed
                 // is measured up to this tick. The total stopwatch restarts only when counting starts.
-                TimeSpan txtTime = swTime.Elapsed;
-                string stxtTime = txtTime.ToString();
-                TimeSpan totalTime01 = swTotal.Elapsed;
-                string stotalTime01 = totalTime01.ToString();
+                string stxtTime = swTime.Elapsed.ToString();
                 swTime.Reset();
                 swTime.Start();
                 swTotal.Start();
@@ -374,10 +369,9 @@ namespace LapCounter
                     PitCondition = false;
                 }
                 //ラップタイムを秒に変換
-                string[] tTimeParts = new string[]{};
                 // Stopwatch text has the form "hh:mm:ss.fffffff". For example, "00:01:23.4567890"
                 // becomes 0*3600 + 1*60 + 23.456789 = 83.456789 seconds.
-                tTimeParts = stxtTime.Split(':');
+                string[] tTimeParts = stxtTime.Split(':');
                 double nHour = double.Parse(tTimeParts[0]);
                 double nMin = double.Parse(tTimeParts[1]);
                 double nSec = double.Parse(tTimeParts[2]);
