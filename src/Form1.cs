@@ -77,7 +77,7 @@ namespace LapCounter
         {
             //使用する変数の初期化
             string tLapCount = "", tPosiCount = "", tPosi = "", tSector = "", tAroundCount = "";
-            int MInterval =0,tRpm=0;
+            int rpmColor =0,tRpm=0;
             double lSpeed=0;
             int
                 Gear=0,
@@ -111,28 +111,28 @@ namespace LapCounter
             foreach (System.Diagnostics.Process p in process)
             {
                 // プロセスのハンドル
-                int hwnd = p.Handle.ToInt32();
+                int hProcess = p.Handle.ToInt32();
 
                 // Readheap is reused for every read. Only the bytes requested by each call are
                 // meaningful.
-                ReadProcessMemory(hwnd, (IntPtr)(nbaseAddress + 0x2E), Readheap, 1, out num);
+                ReadProcessMemory(hProcess, (IntPtr)(nbaseAddress + 0x2E), Readheap, 1, out num);
                 flag1 = Readheap[0];
-                ReadProcessMemory(hwnd, (IntPtr)(nbaseAddress + 0xE4), Readheap, 1, out num);
+                ReadProcessMemory(hProcess, (IntPtr)(nbaseAddress + 0xE4), Readheap, 1, out num);
                 flag2 = Readheap[0];
-                ReadProcessMemory(hwnd, (IntPtr)(nbaseAddress + 0xE7), Readheap, 1, out num);
+                ReadProcessMemory(hProcess, (IntPtr)(nbaseAddress + 0xE7), Readheap, 1, out num);
                 flag3 = Readheap[0];
-                ReadProcessMemory(hwnd, (IntPtr)(nbaseAddress + 0xEA), Readheap, 1, out num);
+                ReadProcessMemory(hProcess, (IntPtr)(nbaseAddress + 0xEA), Readheap, 1, out num);
                 flag4 = Readheap[0];
-                ReadProcessMemory(hwnd, (IntPtr)(nbaseAddress + 0x5A), Readheap, 1, out num);
+                ReadProcessMemory(hProcess, (IntPtr)(nbaseAddress + 0x5A), Readheap, 1, out num);
                 flag5 = Readheap[0];
-                ReadProcessMemory(hwnd, (IntPtr)(nbaseAddress + 0x6E), Readheap, 1, out num);
+                ReadProcessMemory(hProcess, (IntPtr)(nbaseAddress + 0x6E), Readheap, 1, out num);
                 flag6 = Readheap[0];
 
-                ReadProcessMemory(hwnd, (IntPtr)(nbaseAddress + 0x72), Readheap, 2, out num);
+                ReadProcessMemory(hProcess, (IntPtr)(nbaseAddress + 0x72), Readheap, 2, out num);
                 // This is a two-byte little-endian value: low byte first, then the high byte times
                 // 256.
                 tRpm = Readheap[0] + Readheap[1] * 256;
-                ReadProcessMemory(hwnd, (IntPtr)(nbaseAddress + 0x75), Readheap, 1, out num);
+                ReadProcessMemory(hProcess, (IntPtr)(nbaseAddress + 0x75), Readheap, 1, out num);
                 // The speed byte is scaled so that 0..255 maps to 0..400 km/h. For example, 128
                 // gives 400*128/255 = 200.78.
                 lSpeed = Readheap[0];
@@ -140,7 +140,7 @@ namespace LapCounter
                 
                 // These 32 bytes are the on-screen text row. Lap number, position, time and status
                 // are cut from fixed offsets in it below.
-                ReadProcessMemory(hwnd, (IntPtr)(nbaseAddress + 0x360), ReadText, 32, out num);
+                ReadProcessMemory(hProcess, (IntPtr)(nbaseAddress + 0x360), ReadText, 32, out num);
                 //表示できない文字は空白に置き換える
                 for (i = 0; i < 32; i++)
                 {
@@ -152,7 +152,7 @@ namespace LapCounter
                     }
                     System.Windows.Forms.Application.DoEvents();
                 }
-                ReadProcessMemory(hwnd, (IntPtr)(nbaseAddress + 0x5A1), Readheap, 1, out num);
+                ReadProcessMemory(hProcess, (IntPtr)(nbaseAddress + 0x5A1), Readheap, 1, out num);
                 // The stored gear is zero-based. Adding 1 gives the shown gear, and
                 // ColData[Gear-1] picks that gear's colour.
                 Gear = Readheap[0] + 1;
@@ -256,24 +256,24 @@ namespace LapCounter
                 // red rises.
                 if (tRpm < 4000)
                 {
-                    MInterval = 255 + 256 * (int)(tRpm / 15.7);
+                    rpmColor = 255 + 256 * (int)(tRpm / 15.7);
                 }
                 else if (tRpm < 8000)
                 {
-                    MInterval = 65535 - (int)((tRpm - 4000) / 15.7) ;
+                    rpmColor = 65535 - (int)((tRpm - 4000) / 15.7) ;
                 }
                 else if (tRpm < 12000)
                 {
-                    MInterval = 65280 + 65536 * (int)((tRpm - 8000) / 15.7);
+                    rpmColor = 65280 + 65536 * (int)((tRpm - 8000) / 15.7);
                 }
                 else
                 {
-                    MInterval = 16776960 - 65536 * ((tRpm - 12000) / 68) - 256 * (int)((tRpm - 12000) / 17.2);
+                    rpmColor = 16776960 - 65536 * ((tRpm - 12000) / 68) - 256 * (int)((tRpm - 12000) / 17.2);
                 }
                 Program.mMeter.richTextBox1.SelectionFont = rpmNumeralsFont;
                 // 2013265920 is 0x78000000, so every meter colour gets alpha 0x78, the same as the
                 // "78..." strings.
-                Program.mMeter.richTextBox1.SelectionColor = Color.FromArgb(2013265920 + MInterval);
+                Program.mMeter.richTextBox1.SelectionColor = Color.FromArgb(2013265920 + rpmColor);
                 Program.mMeter.richTextBox1.AppendText(String.Format("{0,5:D}", tRpm));
                 Program.mMeter.richTextBox1.SelectionFont = rpmFont;
                 Program.mMeter.richTextBox1.SelectionColor = Color.FromArgb(Convert.ToInt32("78FFFFFF", 16));
