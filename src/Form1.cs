@@ -425,7 +425,7 @@ namespace LapCounter
                     + "  Pos:" + tPosi
                     + "  [" + String.Format("{0,2:00}", Convert.ToInt32(tRecHour)) + ":"
                     + String.Format("{0,2:00}", Convert.ToInt32(tRecMin)) + ":"
-                    + String.Format("{0,5:00.00}", Convert.ToDouble(tRecS)) + "]\r\n");
+                    + String.Format("{0,5:00.00}", tRecS) + "]\r\n");
                 if (tAroundCount == "      ")
                 {
                     richTextBox1.SelectionFont = txtFont;
@@ -477,7 +477,7 @@ namespace LapCounter
                 Program.mInfo.richTextBox1.SelectionColor = Color.FromArgb(Convert.ToInt32("78FFFFFF", 16));
                 Program.mInfo.richTextBox1.AppendText(String.Format("{0,2:00}", Convert.ToInt32(tRecHour)) + ":"
                     + String.Format("{0,2:00}", Convert.ToInt32(tRecMin)) + ":"
-                    + String.Format("{0,5:00.00}", Convert.ToDouble(tRecS)) + "\r\n");
+                    + String.Format("{0,5:00.00}", tRecS) + "\r\n");
                 //ラップの状態
                 Program.mInfo.richTextBox1.SelectionFont = InfoTime;
                 Program.mInfo.richTextBox1.SelectionColor = Color.FromArgb(Convert.ToInt32("78CC0000", 16));
