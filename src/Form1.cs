@@ -71,7 +71,7 @@ namespace LapCounter
 
         #region Eventメソッド
         /// <summary>
-        /// VurtuaNESのRAMを読みに行く
+        /// VirtuaNESのRAMを読みに行く
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
@@ -95,7 +95,7 @@ namespace LapCounter
             uint num;
             
             string[] ColData = { "783366FF", "7833CCFF", "7800FF00", "78FFFF00", "78FFCC33", "78AA0000"};
-            //VuatuaNESの検索・アタッチ
+            //VirtuaNESの検索・アタッチ
             if (System.Diagnostics.Process.GetProcessesByName("VirtuaNES").Length < 1)
             {
                 //エミュレータが起動してない時はメッセージを出して終了
